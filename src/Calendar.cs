@@ -1,7 +1,6 @@
 using System;
 using ZALRELIN.Common;
 using ZALRELIN.Device.Base;
-using ZALRELIN.MobileService;
 namespace ZALRELIN.Device.iCloudService
 {
     partial class Calendar : BaseCalendar<BaseCalendarRecord>, ICalendar

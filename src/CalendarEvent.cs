@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZALRELIN.Common;
 using ZALRELIN.Device.Base;
-using ZALRELIN.MobileService;
-using ZALRELIN.Utilities.LogUtils;
 using Calendar = ZALRELIN.Device.iCloudService.Calendar;
 namespace ZALRELIN.Device.iCloudService
 {

@@ -1016,7 +1016,7 @@ namespace ZALRELIN.Device.iCloudService
             }
         }
 
-        internal class GroupPropertyList : PropertyList<GroupProperty, IContactGroupProperty>
+        internal class GroupPropertyList : PropertyList<GroupProperty, IContactGroupProperty>, IContactGroupPropertyList
         {
             public GroupPropertyList(Contact owner) : base(owner) { }
 

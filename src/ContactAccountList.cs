@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZALRELIN.Device.Base;
 using WUL.Localization;
-using ZALRELIN.MobileService;
 
 namespace ZALRELIN.Device.iCloudService
 {

@@ -1,7 +1,5 @@
 using ZALRELIN.Device.Base;
 using ZALRELIN.Common;
-using ZALRELIN.Utilities.LogUtils;
-using ZALRELIN.MobileService;
 
 namespace ZALRELIN.Device.iCloudService
 {

@@ -1,9 +1,7 @@
 using System;
 using ZALRELIN.Device.Base;
 using ZALRELIN.Common;
-using ZALRELIN.Utilities.LogUtils;
 using WUL.Localization;
-using ZALRELIN.MobileService;
 
 namespace ZALRELIN.Device.iCloudService
 {

@@ -1,5 +1,4 @@
 using ZALRELIN.Device.Base;
-using ZALRELIN.MobileService;
 using ZALRELIN.Common;
 using Newtonsoft.Json.Linq;
 using WUL.Localization;

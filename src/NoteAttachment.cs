@@ -4,10 +4,6 @@ using System.IO;
 using System.Drawing;
 using Microsoft.Win32;
 
-using WUL = ZALRELIN.Utilities.Languages;
-using ME = ZALRELIN.MobileDevice;
-using WMC = ZALRELIN.DeviceConnection;
-using WTasks = ZALRELIN.Tasks;
 
 using ZALRELIN.Device;
 using ZALRELIN.Device.Base;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
-using ME = ZALRELIN.MobileDevice;
 using ZALRELIN.Device;
 using ZALRELIN.Device.Base.Photos;
 
@@ -495,6 +494,14 @@ namespace ZALRELIN.Device.iCloudService
 
         #region IMediaFile 成员
 
+        /// <summary>
+        /// The full file stands in as its own thumbnail; resolution is ignored.
+        /// </summary>
+        public IAsyncTask GetThumbnail(IFileConsumer storage, Size resolution, SyncCompletedHandler completed, object userState)
+        {
+            return this.Get(storage, completed, userState);
+        }
+
         public IAsyncTask Get(IFileConsumer storage, SyncCompletedHandler completed, object userState)
         {
             return this.PhotoManager.Device.FileManager.GetFile(this, storage, completed, userState);
@@ -664,7 +671,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             get
             {
-                string path = String.Empty;
+                string path = string.Empty;
                 IOSPhotoRecord currentPhotoInfo = this.Record;
                 if (IsAdjustment && currentPhotoInfo.mediaType != MediaType.Video)
                 {
@@ -905,7 +912,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             get
             {
-                if (this.MediaType == MediaType.Video)
+                if (this.MediaType != MediaType.Video)
                 {
                     if (this.folder.Category == MediaFolderCategory.Camera)
                     {

@@ -8,8 +8,8 @@ namespace ZALRELIN.Device.iCloudService
     /// renumbering a field breaks reading data that was already stored. The extension object keeps
     /// any unknown fields so they survive a round trip.
     /// </summary>
-    [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"Document")]
-    class Document : global::Google.ProtoBuf.IExtensible
+    [Serializable(), global::ProtoBuf.ProtoContract(Name = @"Document")]
+    class Document : global::ProtoBuf.IExtensible
     {
 
         private uint _serializationVersion = default(uint);
@@ -17,7 +17,7 @@ namespace ZALRELIN.Device.iCloudService
         /// TwosComplement writes the value as a plain varint. With DefaultValue 0, protobuf-net
         /// leaves the field out when its value is 0.
         /// </summary>
-        [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"serializationVersion", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"serializationVersion", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         public uint serializationVersion
         {
@@ -25,24 +25,24 @@ namespace ZALRELIN.Device.iCloudService
             set { _serializationVersion = value; }
         }
         private Version _version = null;
-        [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"version", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"version", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public Version version
         {
             get { return _version; }
             set { _version = value; }
         }
-        private global::Google.ProtoBuf.IExtension extensionObject;
-        global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
-    [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"Version")]
-    class Version : global::Google.ProtoBuf.IExtensible
+    [Serializable(), global::ProtoBuf.ProtoContract(Name = @"Version")]
+    class Version : global::ProtoBuf.IExtensible
     {
 
         private uint _serializationVersion = default(uint);
-        [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"serializationVersion", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"serializationVersion", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         public uint serializationVersion
         {
@@ -50,7 +50,7 @@ namespace ZALRELIN.Device.iCloudService
             set { _serializationVersion = value; }
         }
         private uint _minimumSupportedVersion = default(uint);
-        [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"minimumSupportedVersion", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"minimumSupportedVersion", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         public uint minimumSupportedVersion
         {
@@ -62,28 +62,28 @@ namespace ZALRELIN.Device.iCloudService
         /// class name hides the system type inside this namespace.
         /// </summary>
         private String _data = null;
-        [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"data", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"data", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public String data
         {
             get { return _data; }
             set { _data = value; }
         }
-        private global::Google.ProtoBuf.IExtension extensionObject;
-        global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
     /// <summary>
     /// The note text and its layout. Field number 1 is not used here. The Substring entries,
     /// attribute runs and attachments describe the text held in field 2.
     /// </summary>
-    [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"String")]
-    class String : global::Google.ProtoBuf.IExtensible
+    [Serializable(), global::ProtoBuf.ProtoContract(Name = @"String")]
+    class String : global::ProtoBuf.IExtensible
     {
 
         private string _string = @"";
-        [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"string", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"string", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue("")]
         public string @string
         {
@@ -95,14 +95,14 @@ namespace ZALRELIN.Device.iCloudService
         /// when reading, so they are never null even when the field is missing.
         /// </summary>
         private readonly global::System.Collections.Generic.List<Substring> _substring = new global::System.Collections.Generic.List<Substring>();
-        [global::Google.ProtoBuf.ProtoMember(3, Name = @"substring", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(3, Name = @"substring", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<Substring> substring
         {
             get { return _substring; }
         }
 
         private VectorTimestamp _timestamp = null;
-        [global::Google.ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"timestamp", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"timestamp", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public VectorTimestamp timestamp
         {
@@ -110,41 +110,41 @@ namespace ZALRELIN.Device.iCloudService
             set { _timestamp = value; }
         }
         private readonly global::System.Collections.Generic.List<AttributeRun> _attributeRun = new global::System.Collections.Generic.List<AttributeRun>();
-        [global::Google.ProtoBuf.ProtoMember(5, Name = @"attributeRun", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(5, Name = @"attributeRun", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<AttributeRun> attributeRun
         {
             get { return _attributeRun; }
         }
 
         private readonly global::System.Collections.Generic.List<Attachment> _attachment = new global::System.Collections.Generic.List<Attachment>();
-        [global::Google.ProtoBuf.ProtoMember(6, Name = @"attachment", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(6, Name = @"attachment", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<Attachment> attachment
         {
             get { return _attachment; }
         }
 
-        private global::Google.ProtoBuf.IExtension extensionObject;
-        global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
     /// <summary>
     /// A set of clocks, one for each replica. Each clock holds a replica UUID and its counters.
     /// </summary>
-    [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"VectorTimestamp")]
-    class VectorTimestamp : global::Google.ProtoBuf.IExtensible
+    [Serializable(), global::ProtoBuf.ProtoContract(Name = @"VectorTimestamp")]
+    class VectorTimestamp : global::ProtoBuf.IExtensible
     {
 
         private readonly global::System.Collections.Generic.List<VectorTimestamp.Clock> _clock = new global::System.Collections.Generic.List<VectorTimestamp.Clock>();
-        [global::Google.ProtoBuf.ProtoMember(1, Name = @"clock", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(1, Name = @"clock", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<VectorTimestamp.Clock> clock
         {
             get { return _clock; }
         }
 
 
-        [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"Clock")]
-        public class Clock : global::Google.ProtoBuf.IExtensible
+        [Serializable(), global::ProtoBuf.ProtoContract(Name = @"Clock")]
+        public class Clock : global::ProtoBuf.IExtensible
         {
 
             /// <summary>
@@ -152,7 +152,7 @@ namespace ZALRELIN.Device.iCloudService
             /// text.
             /// </summary>
             private byte[] _replicaUUID = null;
-            [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"replicaUUID", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+            [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"replicaUUID", DataFormat = global::ProtoBuf.DataFormat.Default)]
             [global::System.ComponentModel.DefaultValue(null)]
             public byte[] replicaUUID
             {
@@ -160,22 +160,22 @@ namespace ZALRELIN.Device.iCloudService
                 set { _replicaUUID = value; }
             }
             private readonly global::System.Collections.Generic.List<VectorTimestamp.Clock.ReplicaClock> _replicaClock = new global::System.Collections.Generic.List<VectorTimestamp.Clock.ReplicaClock>();
-            [global::Google.ProtoBuf.ProtoMember(2, Name = @"replicaClock", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+            [global::ProtoBuf.ProtoMember(2, Name = @"replicaClock", DataFormat = global::ProtoBuf.DataFormat.Default)]
             public global::System.Collections.Generic.List<VectorTimestamp.Clock.ReplicaClock> replicaClock
             {
                 get { return _replicaClock; }
             }
 
-            private global::Google.ProtoBuf.IExtension extensionObject;
-            global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-            { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
         
-            [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"ReplicaClock")]
-            public class ReplicaClock : global::Google.ProtoBuf.IExtensible
+            [Serializable(), global::ProtoBuf.ProtoContract(Name = @"ReplicaClock")]
+            public class ReplicaClock : global::ProtoBuf.IExtensible
             {
 
                 private uint _clock = default(uint);
-                [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"clock", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+                [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"clock", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
                 [global::System.ComponentModel.DefaultValue(default(uint))]
                 public uint clock
                 {
@@ -183,34 +183,34 @@ namespace ZALRELIN.Device.iCloudService
                     set { _clock = value; }
                 }
                 private uint _subclock = default(uint);
-                [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"subclock", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+                [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"subclock", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
                 [global::System.ComponentModel.DefaultValue(default(uint))]
                 public uint subclock
                 {
                     get { return _subclock; }
                     set { _subclock = value; }
                 }
-                private global::Google.ProtoBuf.IExtension extensionObject;
-                global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-                { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+                private global::ProtoBuf.IExtension extensionObject;
+                global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
             }
         }
 
-        private global::Google.ProtoBuf.IExtension extensionObject;
-        global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
     /// <summary>
     /// Names a character by the replica that made it and that replica's clock value. Substrings and
     /// selection ranges point to text positions through these pairs.
     /// </summary>
-    [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"CharID")]
-    class CharID : global::Google.ProtoBuf.IExtensible
+    [Serializable(), global::ProtoBuf.ProtoContract(Name = @"CharID")]
+    class CharID : global::ProtoBuf.IExtensible
     {
 
         private uint _replicaID = default(uint);
-        [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"replicaID", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"replicaID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         public uint replicaID
         {
@@ -218,24 +218,24 @@ namespace ZALRELIN.Device.iCloudService
             set { _replicaID = value; }
         }
         private uint _clock = default(uint);
-        [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"clock", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"clock", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         public uint clock
         {
             get { return _clock; }
             set { _clock = value; }
         }
-        private global::Google.ProtoBuf.IExtension extensionObject;
-        global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
-    [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"Substring")]
-    class Substring : global::Google.ProtoBuf.IExtensible
+    [Serializable(), global::ProtoBuf.ProtoContract(Name = @"Substring")]
+    class Substring : global::ProtoBuf.IExtensible
     {
 
         private CharID _charID = null;
-        [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"charID", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"charID", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public CharID charID
         {
@@ -243,7 +243,7 @@ namespace ZALRELIN.Device.iCloudService
             set { _charID = value; }
         }
         private uint _length = default(uint);
-        [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"length", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"length", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(default(uint))]
         public uint length
         {
@@ -251,7 +251,7 @@ namespace ZALRELIN.Device.iCloudService
             set { _length = value; }
         }
         private CharID _timestamp = null;
-        [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"timestamp", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"timestamp", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
         public CharID timestamp
         {
@@ -263,7 +263,7 @@ namespace ZALRELIN.Device.iCloudService
         /// resolve. It is marked rather than removed.
         /// </summary>
         private bool _tombstone = default(bool);
-        [global::Google.ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"tombstone", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"tombstone", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(default(bool))]
         public bool tombstone
         {
@@ -275,29 +275,29 @@ namespace ZALRELIN.Device.iCloudService
         /// exactly as it appears on the wire.
         /// </summary>
         private readonly global::System.Collections.Generic.List<uint> _child = new global::System.Collections.Generic.List<uint>();
-        [global::Google.ProtoBuf.ProtoMember(5, Name = @"child", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(5, Name = @"child", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public global::System.Collections.Generic.List<uint> child
         {
             get { return _child; }
         }
 
-        private global::Google.ProtoBuf.IExtension extensionObject;
-        global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
-    [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"Selection")]
-    class Selection : global::Google.ProtoBuf.IExtensible
+    [Serializable(), global::ProtoBuf.ProtoContract(Name = @"Selection")]
+    class Selection : global::ProtoBuf.IExtensible
     {
         private readonly global::System.Collections.Generic.List<byte[]> _replicaUUID = new global::System.Collections.Generic.List<byte[]>();
-        [global::Google.ProtoBuf.ProtoMember(1, Name = @"replicaUUID", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(1, Name = @"replicaUUID", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<byte[]> replicaUUID
         {
             get { return _replicaUUID; }
         }
 
         private readonly global::System.Collections.Generic.List<Selection.Range> _range = new global::System.Collections.Generic.List<Selection.Range>();
-        [global::Google.ProtoBuf.ProtoMember(2, Name = @"range", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+        [global::ProtoBuf.ProtoMember(2, Name = @"range", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<Selection.Range> range
         {
             get { return _range; }
@@ -308,19 +308,19 @@ namespace ZALRELIN.Device.iCloudService
         /// never written and reads back as Backward.
         /// </summary>
         private Affinity _affinity = Affinity.Backward;
-        [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"affinity", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"affinity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         [global::System.ComponentModel.DefaultValue(Affinity.Backward)]
         public Affinity affinity
         {
             get { return _affinity; }
             set { _affinity = value; }
         }
-        [Serializable(), global::Google.ProtoBuf.ProtoContract(Name = @"Range")]
-        public class Range : global::Google.ProtoBuf.IExtensible
+        [Serializable(), global::ProtoBuf.ProtoContract(Name = @"Range")]
+        public class Range : global::ProtoBuf.IExtensible
         {
 
             private CharID _fromChar = null;
-            [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"fromChar", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+            [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"fromChar", DataFormat = global::ProtoBuf.DataFormat.Default)]
             [global::System.ComponentModel.DefaultValue(null)]
             public CharID fromChar
             {
@@ -328,34 +328,34 @@ namespace ZALRELIN.Device.iCloudService
                 set { _fromChar = value; }
             }
             private CharID _toChar = null;
-            [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"toChar", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+            [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"toChar", DataFormat = global::ProtoBuf.DataFormat.Default)]
             [global::System.ComponentModel.DefaultValue(null)]
             public CharID toChar
             {
                 get { return _toChar; }
                 set { _toChar = value; }
             }
-            private global::Google.ProtoBuf.IExtension extensionObject;
-            global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-            { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
         }
 
-        [global::Google.ProtoBuf.ProtoContract(Name = @"Affinity")]
+        [global::ProtoBuf.ProtoContract(Name = @"Affinity")]
         public enum Affinity
         {
 
             /// <summary>
             /// The enum numbers are part of the wire format and must match the stored values.
             /// </summary>
-            [global::Google.ProtoBuf.ProtoEnum(Name = @"Backward", Value = 0)]
+            [global::ProtoBuf.ProtoEnum(Name = @"Backward", Value = 0)]
             Backward = 0,
-            [global::Google.ProtoBuf.ProtoEnum(Name = @"Forward", Value = 1)]
+            [global::ProtoBuf.ProtoEnum(Name = @"Forward", Value = 1)]
             Forward = 1
         }
 
-        private global::Google.ProtoBuf.IExtension extensionObject;
-        global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
 }

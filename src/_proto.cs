@@ -5,8 +5,8 @@ namespace ZALRELIN.Device.iCloudService
   /// reusing a tag breaks reading of notes already saved. Unknown tags are kept through the
   /// extension object and written back on save.
   /// </summary>
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"AttributeRun")]
-  internal class AttributeRun : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AttributeRun")]
+  internal class AttributeRun : global::ProtoBuf.IExtensible
   {
     public AttributeRun() {}
 
@@ -15,7 +15,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Length of the span this run covers, so consecutive runs are laid end to end. Runs of 3, 5
     /// and 2 cover characters 0-2, 3-7 and 8-9.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"length", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"length", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint length
     {
@@ -26,7 +26,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Null means the run carries no paragraph style, and protobuf-net writes nothing for it.
     /// </summary>
     private ParagraphStyle _paragraphStyle = null;
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"paragraphStyle", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"paragraphStyle", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public ParagraphStyle paragraphStyle
     {
@@ -34,7 +34,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _paragraphStyle = value; }
     }
     private Font _font = null;
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"font", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"font", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public Font font
     {
@@ -46,7 +46,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Tag 4 is skipped here. Keep it free so data stored under it elsewhere does not clash with a
     /// new member.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"fontHints", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"fontHints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint fontHints
     {
@@ -54,7 +54,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _fontHints = value; }
     }
     private uint _underline = default(uint);
-    [global::Google.ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"underline", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"underline", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint underline
     {
@@ -62,7 +62,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _underline = value; }
     }
     private uint _strikethrough = default(uint);
-    [global::Google.ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"strikethrough", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"strikethrough", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint strikethrough
     {
@@ -74,7 +74,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Signed, unlike the other flags, so values below zero can be held and written in two's
     /// complement varint form.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"superscript", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"superscript", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int superscript
     {
@@ -86,7 +86,7 @@ namespace ZALRELIN.Device.iCloudService
     /// by the DefaultValue rule.
     /// </summary>
     private string _link = "";
-    [global::Google.ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"link", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"link", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string link
     {
@@ -94,7 +94,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _link = value; }
     }
     private Color _color = null;
-    [global::Google.ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"color", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"color", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public Color color
     {
@@ -106,7 +106,7 @@ namespace ZALRELIN.Device.iCloudService
     /// comes back with it.
     /// </summary>
     private AttributeRun.WritingDirection _writingDirection = AttributeRun.WritingDirection.NaturalDirection;
-    [global::Google.ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"writingDirection", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"writingDirection", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(AttributeRun.WritingDirection.NaturalDirection)]
     public AttributeRun.WritingDirection writingDirection
     {
@@ -114,7 +114,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _writingDirection = value; }
     }
     private AttachmentInfo _attachmentInfo = null;
-    [global::Google.ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"attachmentInfo", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"attachmentInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public AttachmentInfo attachmentInfo
     {
@@ -126,7 +126,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Unsigned 64-bit. A value above long.MaxValue must stay ulong on reads into other types to
     /// avoid overflow.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"timestamp", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"timestamp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(ulong))]
     public ulong timestamp
     {
@@ -137,31 +137,31 @@ namespace ZALRELIN.Device.iCloudService
     /// Holds fields this contract does not declare, so a read-modify-write round trip does not drop
     /// them.
     /// </summary>
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 
     /// <summary>
     /// Values are part of the stored format. Add new members with new numbers and never change an
     /// existing one.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoContract(Name=@"WritingDirection")]
+    [global::ProtoBuf.ProtoContract(Name=@"WritingDirection")]
     public enum WritingDirection
     {
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"NaturalDirection", Value=0)]
+      [global::ProtoBuf.ProtoEnum(Name=@"NaturalDirection", Value=0)]
       NaturalDirection = 0,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"LeftToRight", Value=1)]
+      [global::ProtoBuf.ProtoEnum(Name=@"LeftToRight", Value=1)]
       LeftToRight = 1,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"RightToLeft", Value=2)]
+      [global::ProtoBuf.ProtoEnum(Name=@"RightToLeft", Value=2)]
       RightToLeft = 2,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"LeftToRightOverride", Value=3)]
+      [global::ProtoBuf.ProtoEnum(Name=@"LeftToRightOverride", Value=3)]
       LeftToRightOverride = 3,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"RightToLeftOverride", Value=4)]
+      [global::ProtoBuf.ProtoEnum(Name=@"RightToLeftOverride", Value=4)]
       RightToLeftOverride = 4
     }
   
@@ -171,13 +171,13 @@ namespace ZALRELIN.Device.iCloudService
   /// Typeface for a run. An empty name and a zero point size are the unset defaults and are not
   /// serialized.
   /// </summary>
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"Font")]
-  internal class Font : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Font")]
+  internal class Font : global::ProtoBuf.IExtensible
   {
     public Font() {}
     
     private string _name = "";
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"name", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string name
     {
@@ -189,7 +189,7 @@ namespace ZALRELIN.Device.iCloudService
     /// FixedSize writes the float as 4 raw bytes; changing the format would make stored values
     /// unreadable.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"pointSize", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"pointSize", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float pointSize
     {
@@ -197,29 +197,29 @@ namespace ZALRELIN.Device.iCloudService
       set { _pointSize = value; }
     }
     private uint _fontHints = default(uint);
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"fontHints", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"fontHints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint fontHints
     {
       get { return _fontHints; }
       set { _fontHints = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   /// <summary>
   /// Paragraph-level layout shared by the runs that reference it. It reuses
   /// AttributeRun.WritingDirection, so that enum's values bind both types.
   /// </summary>
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"ParagraphStyle")]
-  internal class ParagraphStyle : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ParagraphStyle")]
+  internal class ParagraphStyle : global::ProtoBuf.IExtensible
   {
     public ParagraphStyle() {}
     
     private uint _style = default(uint);
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"style", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"style", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint style
     {
@@ -231,7 +231,7 @@ namespace ZALRELIN.Device.iCloudService
     /// way.
     /// </summary>
     private ParagraphStyle.Alignment _alignment = ParagraphStyle.Alignment.Left;
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"alignment", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"alignment", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(ParagraphStyle.Alignment.Left)]
     public ParagraphStyle.Alignment alignment
     {
@@ -239,7 +239,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _alignment = value; }
     }
     private AttributeRun.WritingDirection _writingDirection = AttributeRun.WritingDirection.NaturalDirection;
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"writingDirection", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"writingDirection", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(AttributeRun.WritingDirection.NaturalDirection)]
     public AttributeRun.WritingDirection writingDirection
     {
@@ -250,7 +250,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Signed, so negative indents survive a round trip.
     /// </summary>
     private int _indent = default(int);
-    [global::Google.ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"indent", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"indent", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int indent
     {
@@ -261,7 +261,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Non-null marks the paragraph as a checklist item. Null is a plain paragraph.
     /// </summary>
     private Todo _todo = null;
-    [global::Google.ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"todo", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"todo", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public Todo todo
     {
@@ -269,7 +269,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _todo = value; }
     }
     private uint _paragraphHints = default(uint);
-    [global::Google.ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"paragraphHints", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"paragraphHints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint paragraphHints
     {
@@ -281,34 +281,34 @@ namespace ZALRELIN.Device.iCloudService
     /// Zero is the unset default and is never written, so it cannot be told apart from an explicit
     /// zero.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"startingListItemNumber", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"startingListItemNumber", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint startingListItemNumber
     {
       get { return _startingListItemNumber; }
       set { _startingListItemNumber = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 
-    [global::Google.ProtoBuf.ProtoContract(Name=@"Alignment")]
+    [global::ProtoBuf.ProtoContract(Name=@"Alignment")]
     public enum Alignment
     {
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"Left", Value=0)]
+      [global::ProtoBuf.ProtoEnum(Name=@"Left", Value=0)]
       Left = 0,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"Center", Value=1)]
+      [global::ProtoBuf.ProtoEnum(Name=@"Center", Value=1)]
       Center = 1,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"Right", Value=2)]
+      [global::ProtoBuf.ProtoEnum(Name=@"Right", Value=2)]
       Right = 2,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"Justified", Value=3)]
+      [global::ProtoBuf.ProtoEnum(Name=@"Justified", Value=3)]
       Justified = 3,
             
-      [global::Google.ProtoBuf.ProtoEnum(Name=@"Natural", Value=4)]
+      [global::ProtoBuf.ProtoEnum(Name=@"Natural", Value=4)]
       Natural = 4
     }
   
@@ -317,13 +317,13 @@ namespace ZALRELIN.Device.iCloudService
   /// <summary>
   /// Links a run to an Attachment through the identifier. An empty identifier means none is linked.
   /// </summary>
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"AttachmentInfo")]
-  internal class AttachmentInfo : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AttachmentInfo")]
+  internal class AttachmentInfo : global::ProtoBuf.IExtensible
   {
     public AttachmentInfo() {}
     
     private string _attachmentIdentifier = "";
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attachmentIdentifier", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attachmentIdentifier", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string attachmentIdentifier
     {
@@ -331,28 +331,28 @@ namespace ZALRELIN.Device.iCloudService
       set { _attachmentIdentifier = value; }
     }
     private string _typeUTI = "";
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"typeUTI", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"typeUTI", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string typeUTI
     {
       get { return _typeUTI; }
       set { _typeUTI = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   /// <summary>
   /// Tag 1 and tag 9 are unused. Keep them free so older data under them does not collide.
   /// </summary>
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"Attachment")]
-  internal class Attachment : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Attachment")]
+  internal class Attachment : global::ProtoBuf.IExtensible
   {
     public Attachment() {}
     
     private string _identifier = "";
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"identifier", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"identifier", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string identifier
     {
@@ -363,7 +363,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Opaque bytes kept as stored; null means absent and nothing is written.
     /// </summary>
     private byte[] _mergeableData = null;
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"mergeableData", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"mergeableData", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public byte[] mergeableData
     {
@@ -371,7 +371,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _mergeableData = value; }
     }
     private float _sizeHeight = default(float);
-    [global::Google.ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"sizeHeight", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"sizeHeight", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float sizeHeight
     {
@@ -379,7 +379,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _sizeHeight = value; }
     }
     private float _sizeWidth = default(float);
-    [global::Google.ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"sizeWidth", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"sizeWidth", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float sizeWidth
     {
@@ -387,7 +387,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _sizeWidth = value; }
     }
     private string _title = "";
-    [global::Google.ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"title", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"title", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string title
     {
@@ -395,7 +395,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _title = value; }
     }
     private string _typeUTI = "";
-    [global::Google.ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"typeUTI", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"typeUTI", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string typeUTI
     {
@@ -403,7 +403,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _typeUTI = value; }
     }
     private string _urlString = "";
-    [global::Google.ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"urlString", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"urlString", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string urlString
     {
@@ -414,7 +414,7 @@ namespace ZALRELIN.Device.iCloudService
     /// <summary>
     /// Null when the attachment has no place; only a set value is serialized.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"location", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"location", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public Location location
     {
@@ -422,7 +422,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _location = value; }
     }
     private Media _media = null;
-    [global::Google.ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"media", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"media", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public Media media
     {
@@ -434,19 +434,19 @@ namespace ZALRELIN.Device.iCloudService
     /// rather than replacing it. The member has no DefaultValue; an empty list writes nothing.
     /// </summary>
     private readonly global::System.Collections.Generic.List<PreviewImage> _preview = new global::System.Collections.Generic.List<PreviewImage>();
-    [global::Google.ProtoBuf.ProtoMember(12, Name=@"preview", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(12, Name=@"preview", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<PreviewImage> preview
     {
       get { return _preview; }
     }
 
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"Location")]
-  internal class Location : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Location")]
+  internal class Location : global::ProtoBuf.IExtensible
   {
     public Location() {}
     
@@ -455,7 +455,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Doubles are declared TwosComplement here. Changing the DataFormat alters the bytes on the
     /// wire and old data would no longer match.
     /// </summary>
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"latitude", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"latitude", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(double))]
     public double latitude
     {
@@ -463,7 +463,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _latitude = value; }
     }
     private double _longitude = default(double);
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"longitude", DataFormat = global::Google.ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"longitude", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(double))]
     public double longitude
     {
@@ -471,25 +471,25 @@ namespace ZALRELIN.Device.iCloudService
       set { _longitude = value; }
     }
     private byte[] _placemark = null;
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"placemark", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"placemark", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public byte[] placemark
     {
       get { return _placemark; }
       set { _placemark = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"Media")]
-  internal class Media : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Media")]
+  internal class Media : global::ProtoBuf.IExtensible
   {
     public Media() {}
     
     private string _identifier = "";
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"identifier", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"identifier", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string identifier
     {
@@ -497,7 +497,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _identifier = value; }
     }
     private string _filenameExtension = "";
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"filenameExtension", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"filenameExtension", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string filenameExtension
     {
@@ -505,7 +505,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _filenameExtension = value; }
     }
     private byte[] _data = null;
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"data", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"data", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public byte[] data
     {
@@ -513,28 +513,28 @@ namespace ZALRELIN.Device.iCloudService
       set { _data = value; }
     }
     private string _filename = "";
-    [global::Google.ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"filename", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"filename", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string filename
     {
       get { return _filename; }
       set { _filename = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   /// <summary>
   /// One rendered preview of an attachment at a given scale; Attachment.preview may hold several.
   /// </summary>
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"PreviewImage")]
-  internal class PreviewImage : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PreviewImage")]
+  internal class PreviewImage : global::ProtoBuf.IExtensible
   {
     public PreviewImage() {}
     
     private float _scale = default(float);
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"scale", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"scale", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float scale
     {
@@ -542,7 +542,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _scale = value; }
     }
     private bool _scaleWhenDrawing = default(bool);
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"scaleWhenDrawing", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"scaleWhenDrawing", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(default(bool))]
     public bool scaleWhenDrawing
     {
@@ -550,7 +550,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _scaleWhenDrawing = value; }
     }
     private byte[] _data = null;
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"data", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"data", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public byte[] data
     {
@@ -558,20 +558,20 @@ namespace ZALRELIN.Device.iCloudService
       set { _data = value; }
     }
     private byte[] _metadata = null;
-    [global::Google.ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"metadata", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"metadata", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public byte[] metadata
     {
       get { return _metadata; }
       set { _metadata = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"Todo")]
-  internal class Todo : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Todo")]
+  internal class Todo : global::ProtoBuf.IExtensible
   {
     public Todo() {}
     
@@ -579,7 +579,7 @@ namespace ZALRELIN.Device.iCloudService
     /// Raw bytes of the item's identifier; null when the paragraph has none.
     /// </summary>
     private byte[] _todoUUID = null;
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"todoUUID", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"todoUUID", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public byte[] todoUUID
     {
@@ -587,29 +587,29 @@ namespace ZALRELIN.Device.iCloudService
       set { _todoUUID = value; }
     }
     private bool _done = default(bool);
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"done", DataFormat = global::Google.ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"done", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(default(bool))]
     public bool done
     {
       get { return _done; }
       set { _done = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
   /// <summary>
   /// Channel values as 4-byte floats. An all-zero colour equals the defaults, so nothing is written
   /// for it.
   /// </summary>
-  [global::System.Serializable, global::Google.ProtoBuf.ProtoContract(Name=@"Color")]
-  internal class Color : global::Google.ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Color")]
+  internal class Color : global::ProtoBuf.IExtensible
   {
     public Color() {}
     
     private float _red = default(float);
-    [global::Google.ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"red", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"red", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float red
     {
@@ -617,7 +617,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _red = value; }
     }
     private float _green = default(float);
-    [global::Google.ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"green", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"green", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float green
     {
@@ -625,7 +625,7 @@ namespace ZALRELIN.Device.iCloudService
       set { _green = value; }
     }
     private float _blue = default(float);
-    [global::Google.ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"blue", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"blue", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float blue
     {
@@ -633,15 +633,15 @@ namespace ZALRELIN.Device.iCloudService
       set { _blue = value; }
     }
     private float _alpha = default(float);
-    [global::Google.ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"alpha", DataFormat = global::Google.ProtoBuf.DataFormat.FixedSize)]
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"alpha", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
     [global::System.ComponentModel.DefaultValue(default(float))]
     public float alpha
     {
       get { return _alpha; }
       set { _alpha = value; }
     }
-    private global::Google.ProtoBuf.IExtension extensionObject;
-    global::Google.ProtoBuf.IExtension global::Google.ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::Google.ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 }
