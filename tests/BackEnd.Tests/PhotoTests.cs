@@ -12,7 +12,8 @@ namespace BackEnd.Tests
 		[Fact]
 		public void LoadsCameraLibraryAndAlbumsAndGetsTheirFiles ()
 		{
-			var manager = (PhotoManager) Account.SignIn ().PhotoManager;
+			iCloudServiceDevice device = Account.SignIn ();
+			var manager = (PhotoManager) device.PhotoManager;
 
 			Assert.True (manager.Load (null, null).Wait ());
 
@@ -35,6 +36,8 @@ namespace BackEnd.Tests
 			Assert.True (holiday.GetThumbnail (storage, Size.Empty, null, null).Wait ());
 			Assert.Equal (File.ReadAllBytes (Account.DataFile ("files/photos/Sunset.PNG")), storage ["Sunset.PNG"]);
 			Assert.False (manager.Folders.Find ("To sort").GetThumbnail (storage, Size.Empty, null, null).Wait ());
+			Assert.True (device.FileManager.Exists ("/photos/Sunset.PNG"));
+			Assert.False (device.FileManager.Exists ("/photos/Missing.PNG"));
 		}
 	}
 }

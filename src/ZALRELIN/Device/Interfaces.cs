@@ -171,9 +171,8 @@ namespace ZALRELIN.Device
 		AccountKind Kind { get; }
 	}
 
-	public interface IContactAccountList : IEnumerable<IContactAccount>, IMobileResManager, IMobileSync
+	public interface IContactAccountList : ISyncList<IContactAccount>
 	{
-		int Count { get; }
 	}
 
 	public interface IContactPropertyLabel
