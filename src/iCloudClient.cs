@@ -65,21 +65,29 @@ namespace ZALRELIN.Device.iCloudService
 			if (response.IsSuccessStatusCode)
 				return response;
 			string message = response.ReasonPhrase;
-			try {
-				message = (string) JObject.Parse (response.Content.ReadAsStringAsync ().Result) ["error"] ?? message;
-			} catch (JsonException) {
+			using (response) {
+				try {
+					message = (string) JObject.Parse (response.Content.ReadAsStringAsync ().Result) ["error"] ?? message;
+				} catch (JsonException) {
+				}
 			}
 			throw new WebException (message);
 		}
 
+		private JObject Json (HttpMethod method, string path, JObject body)
+		{
+			using (HttpResponseMessage response = SendChecked (method, path, body))
+				return JObject.Parse (response.Content.ReadAsStringAsync ().Result);
+		}
+
 		internal JObject Post (string path, JObject body)
 		{
-			return JObject.Parse (SendChecked (HttpMethod.Post, path, body).Content.ReadAsStringAsync ().Result);
+			return Json (HttpMethod.Post, path, body);
 		}
 
 		private JObject Get (string path)
 		{
-			return JObject.Parse (SendChecked (HttpMethod.Get, path, null).Content.ReadAsStringAsync ().Result);
+			return Json (HttpMethod.Get, path, null);
 		}
 
 		internal Stream Download (string url)
@@ -89,7 +97,8 @@ namespace ZALRELIN.Device.iCloudService
 
 		internal bool Exists (string url)
 		{
-			return Send (HttpMethod.Head, url, null).IsSuccessStatusCode;
+			using (HttpResponseMessage response = Send (HttpMethod.Head, url, null))
+				return response.IsSuccessStatusCode;
 		}
 
 		#endregion
