@@ -101,7 +101,7 @@ namespace ZALRELIN.Device
 
 		public SyncResult Result { get; private set; }
 
-		public string Message { get; set; }
+		public string Message { get; private set; }
 
 		public void Start ()
 		{
