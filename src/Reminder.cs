@@ -79,6 +79,7 @@ namespace ZALRELIN.Device.iCloudService
 
         int IRWIntIdKeyDataItem.Id 
         { 
+            get { return this.Id; }
             set 
             { 
                 this.Id = value; 

@@ -38,14 +38,14 @@ namespace ZALRELIN.Device.iCloudService
 			}
 		}
 
-		public Reminder Add (string title, DateTime dueTime)
+		public IReminder Add (string title, DateTime dueTime)
 		{
 			var reminder = new Reminder (this, title, dueTime);
 			this.Add (reminder);
 			return reminder;
 		}
 
-		public Reminder Find (int id)
+		public IReminder Find (int id)
 		{
 			foreach (Reminder reminder in this) {
 				if (reminder.Id == id)

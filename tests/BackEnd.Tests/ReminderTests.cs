@@ -16,13 +16,13 @@ namespace BackEnd.Tests
 
 			Assert.Equal (SyncState.Loaded, manager.SyncState);
 			Assert.Equal (2, manager.Count);
-			Reminder rent = manager.Find (201);
+			IReminder rent = manager.Find (201);
 			Assert.Equal (new[] { "Pay rent", "Transfer to the landlord", "Home" }, new[] { rent.Title, rent.Description, rent.List });
 			Assert.Equal (new DateTime (2027, 1, 1, 9, 0, 0), rent.DueTime);
 			Assert.Equal (RepeatType.Monthly, rent.Repeat);
 			Assert.Equal ("Office", manager.Find (202).Location);
 
-			Reminder copy = manager.Add ("Draft", DateTime.Now);
+			IReminder copy = manager.Add ("Draft", DateTime.Now);
 			int id = copy.Id;
 			copy.Assign (rent);
 			Assert.Equal (id, copy.Id);

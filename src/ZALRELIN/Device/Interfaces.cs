@@ -47,6 +47,11 @@ namespace ZALRELIN.Device
 	{
 	}
 
+	public interface IMobileListSync
+	{
+		IAsyncTask Save (SyncCompletedHandler completed, object userState);
+	}
+
 	public interface IMobileAssignable
 	{
 		void Assign (object src);
@@ -59,7 +64,7 @@ namespace ZALRELIN.Device
 
 	public interface IRWIntIdKeyDataItem
 	{
-		int Id { set; }
+		int Id { get; set; }
 	}
 
 	/// <summary>
@@ -101,6 +106,8 @@ namespace ZALRELIN.Device
 
 	public interface IContact
 	{
+		int Id { get; }
+
 		string FullName { get; }
 
 		string GivenName { get; set; }
@@ -141,11 +148,17 @@ namespace ZALRELIN.Device
 		IContactIMPropertyList SocialProfiles { get; }
 	}
 
-	public interface IContactList : ISyncList<IContact>
+	public interface IContactList : ISyncList<IContact>, IMobileListSync
 	{
+		IContact Add ();
+
+		IContact Add (string givenName, string middleName, string familyName);
+
 		IContact Find (int id);
 
 		IContact FindByNumber (string number);
+
+		IContact FindByNumberOrEmail (string number);
 	}
 
 	public interface IContactGroup
@@ -157,8 +170,12 @@ namespace ZALRELIN.Device
 		ICollection<IContact> Members { get; }
 	}
 
-	public interface IContactGroupList : ISyncList<IContactGroup>
+	public interface IContactGroupList : ISyncList<IContactGroup>, IMobileListSync
 	{
+		IContactGroup Add ();
+
+		IContactGroup Add (string name);
+
 		IContactGroup Find (string name);
 
 		IContactGroup Find (int id);
@@ -290,21 +307,21 @@ namespace ZALRELIN.Device
 		ICalendarEventList Events { get; }
 	}
 
-	public interface ICalendar
+	public interface ICalendar : IMobileAssignable
 	{
 		int Id { get; }
 
 		string Title { get; }
 	}
 
-	public interface ICalendarList : ISyncList<ICalendar>
+	public interface ICalendarList : ISyncList<ICalendar>, IMobileListSync
 	{
 		ICalendar Add ();
 
 		ICalendar Find (int id);
 	}
 
-	public interface ICalendarEvent
+	public interface ICalendarEvent : IMobileAssignable
 	{
 		int Id { get; }
 
@@ -355,7 +372,7 @@ namespace ZALRELIN.Device
 		ICalendarAttendeeList Attendees { get; }
 	}
 
-	public interface ICalendarEventList : ISyncList<ICalendarEvent>
+	public interface ICalendarEventList : ISyncList<ICalendarEvent>, IMobileListSync
 	{
 		ICalendarEvent Add ();
 
@@ -406,13 +423,15 @@ namespace ZALRELIN.Device
 		INoteItemList Items { get; }
 	}
 
-	public interface INoteFolderList : ISyncList<INoteFolder>
+	public interface INoteFolderList : ISyncList<INoteFolder>, IMobileListSync
 	{
 		INoteFolder Add (string folderName);
 	}
 
-	public interface INoteItem
+	public interface INoteItem : IMobileAssignable
 	{
+		int Id { get; }
+
 		string Title { get; }
 
 		string Content { get; }
@@ -428,18 +447,27 @@ namespace ZALRELIN.Device
 		INoteAttachmentList Attachments { get; }
 	}
 
-	public interface INoteItemList : ISyncList<INoteItem>
+	public interface INoteItemList : ISyncList<INoteItem>, IMobileListSync
 	{
+		INoteItem Add (string title, string content);
+
+		INoteItem Find (int id);
 	}
 
 	public interface INoteAttachment : IThumbnailFile
 	{
+		int Id { get; }
+
 		string FileName { get; }
 	}
 
-	public interface INoteAttachmentList : IEnumerable<INoteAttachment>
+	public interface INoteAttachmentList : IEnumerable<INoteAttachment>, IMobileListSync
 	{
 		int Count { get; }
+
+		INoteAttachment Add (string fileName);
+
+		INoteAttachment Find (int id);
 	}
 
 	#endregion
@@ -467,7 +495,7 @@ namespace ZALRELIN.Device
 		IPhotoFolder Find (string path);
 	}
 
-	public interface IPhoto : IObjectIdKeyDataItem, IThumbnailFile
+	public interface IPhoto : IObjectIdKeyDataItem, IThumbnailFile, IMobileAssignable
 	{
 		string Title { get; }
 
@@ -494,6 +522,10 @@ namespace ZALRELIN.Device
 	{
 		int Count { get; }
 
+		IPhoto Add (string destFileName);
+
+		IPhoto Add (string destFileName, MediaType mediaType, DateTime createTime, DateTime modifiedTime);
+
 		IPhoto Find (object id);
 	}
 
@@ -503,9 +535,12 @@ namespace ZALRELIN.Device
 
 	public interface IReminderManager : ISyncList<IReminder>
 	{
+		IReminder Add (string title, DateTime dueTime);
+
+		IReminder Find (int id);
 	}
 
-	public interface IReminder : IRWIntIdKeyDataItem
+	public interface IReminder : IRWIntIdKeyDataItem, IMobileAssignable
 	{
 		string Title { get; }
 
