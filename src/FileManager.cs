@@ -37,13 +37,11 @@ namespace ZALRELIN.Device.iCloudService
 
 		private IAsyncTask GetFile (string url, string fileName, IFileConsumer storage, SyncCompletedHandler completed, object userState)
 		{
-			AsyncTask task = iCloudClient.NewTask (() => {
+			return iCloudClient.Start (() => {
 				using (Stream source = Open (url, FileStreamAccess.Read, FileOptions.None))
 				using (Stream target = storage.Create (fileName))
 					source.CopyTo (target);
 			}, completed, userState);
-			task.Start ();
-			return task;
 		}
 
 		/// <summary>

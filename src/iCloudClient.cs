@@ -39,6 +39,13 @@ namespace ZALRELIN.Device.iCloudService
 			}, null, completed, userState);
 		}
 
+		internal static IAsyncTask Start (Action work, SyncCompletedHandler completed, object userState)
+		{
+			AsyncTask task = NewTask (work, completed, userState);
+			task.Start ();
+			return task;
+		}
+
 		#region Requests
 
 		/// <summary>

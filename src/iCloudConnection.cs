@@ -34,7 +34,7 @@ namespace ZALRELIN.Device.iCloudService
 
 		public IAsyncTask Connect (SyncCompletedHandler completed, object userState)
 		{
-			return Start (() => {
+			return iCloudClient.Start (() => {
 				client.SignIn (appleId, password);
 				Device = new iCloudServiceDevice (client);
 			}, completed, userState);
@@ -46,24 +46,17 @@ namespace ZALRELIN.Device.iCloudService
 
 		IAsyncTask IiCloudConnection.SendVerificationCodeBySms (object userState)
 		{
-			return Start (() => client.Post ("2sv/sms", null), null, userState);
+			return iCloudClient.Start (() => client.Post ("2sv/sms", null), null, userState);
 		}
 
 		IAsyncTask IiCloudConnection.ResendVerificationCode (object userState)
 		{
-			return Start (() => client.Post ("2sv/resend", null), null, userState);
+			return iCloudClient.Start (() => client.Post ("2sv/resend", null), null, userState);
 		}
 
 		IAsyncTask IiCloudConnection.ValidateVerificationCode (string code, object userState)
 		{
-			return Start (() => client.ValidateVerificationCode (code), null, userState);
-		}
-
-		private static IAsyncTask Start (Action work, SyncCompletedHandler completed, object userState)
-		{
-			AsyncTask task = iCloudClient.NewTask (work, completed, userState);
-			task.Start ();
-			return task;
+			return iCloudClient.Start (() => client.ValidateVerificationCode (code), null, userState);
 		}
 	}
 
