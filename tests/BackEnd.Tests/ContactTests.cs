@@ -96,6 +96,7 @@ namespace BackEnd.Tests
 			ann.Emails.Add (1, "Ann@Example.com");
 			var ben = (Contact) list.Add ("Ben", null, "Baker");
 			ben.PhoneNumbers.Add (1, "555 123 4567");
+			ben.PhoneNumbers.Add (2, "+49 151 2345 6789");
 
 			Assert.Null (ann.MiddleName);
 			Assert.Null (ann.FamilyName);
@@ -103,6 +104,8 @@ namespace BackEnd.Tests
 			Assert.Same (ann, list.FindByNumberOrEmail ("5551234567"));
 			Assert.Same (ann, list.FindByNumberOrEmail ("ann@example.COM"));
 			Assert.Null (list.FindByNumber ("123-4567-000"));
+			Assert.Same (ben, list.FindByNumber ("0151 23456789"));
+			Assert.Null (list.FindByNumber ("0151 23456780"));
 		}
 	}
 }

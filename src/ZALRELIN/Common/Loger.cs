@@ -15,8 +15,9 @@ namespace ZALRELIN.Common
 		private const int MinMatch = 7;
 
 		/// <summary>
-		/// Numbers match when their digits are equal or, when not strict, when their last seven or
-		/// more digits are.
+		/// Numbers match when their digits are equal or, when not strict, when, with the leading
+		/// zeros of both dropped, one ends with the other in seven or more digits; so a national
+		/// number with its trunk prefix 0 matches the same number with + or 00 and a country code.
 		/// </summary>
 		public static bool compare (string a, string b, bool strict)
 		{
@@ -25,6 +26,8 @@ namespace ZALRELIN.Common
 				return false;
 			if (digitsA == digitsB)
 				return true;
+			digitsA = digitsA.TrimStart ('0');
+			digitsB = digitsB.TrimStart ('0');
 			int length = Math.Min (digitsA.Length, digitsB.Length);
 			return !strict && length >= MinMatch && digitsA.EndsWith (digitsB.Substring (digitsB.Length - length));
 		}
