@@ -82,8 +82,8 @@ namespace ZALRELIN.Device.iCloudService
 		{
 			switch (e.Action)
 			{
-				case DataItemAction.ListAddOnLoad:
-				case DataItemAction.ListRemoveOnLoad:
+				case DataItemAction.Add:
+				case DataItemAction.Remove:
 				case DataItemAction.StateChanged:
 	                if (this.ItemState == DataItemState.Unchanged)
 		                this.SetModified();
@@ -710,7 +710,7 @@ namespace ZALRELIN.Device.iCloudService
                         {
                         	ls = IMServiceMapping.GetLabelId(label);
                             if(ls!=PropertyLabelId.UNKNOWN)
-                        		service = IMServiceMapping.GetIMService(ls);
+                        		ServiceProvider = IMServiceMapping.GetIMService(ls);
                         }
                         else
                         {

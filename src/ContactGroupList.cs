@@ -42,12 +42,14 @@ namespace ZALRELIN.Device.iCloudService
         }
 
         /// <summary>
-        /// The id is Count plus one; after removals it can equal an id already in the list.
+        /// The id is Count plus one, or the next id above it that no group in the list has.
         /// </summary>
         public IContactGroup Add()
         {
             ContactGroup group = new ContactGroup(this.owner);
             group.Id = this.Count + 1;
+            while (this.Find(group.Id) != null)
+                group.Id++;
             base.Add(group);
             return group;
         }

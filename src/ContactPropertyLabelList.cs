@@ -96,20 +96,17 @@ namespace ZALRELIN.Device.iCloudService
             #endregion
             #region Related Name
             Add(2, "Work", ML.GetText("INF_Work", "Work"), PropertyLabelType.RelatedName);
-            // These relationship labels are filed under Social rather than RelatedName. A
-            // RelatedName query therefore sees only Work, while a Social query sees both the
-            // relationships and the social networks.
-            Add(31, "Mother", ML.GetText("INF_Mother", "Mother"), PropertyLabelType.Social);
-            Add(32, "Father", ML.GetText("INF_Father", "Father"), PropertyLabelType.Social);
-            Add(33, "Parent", ML.GetText("INF_Parent", "Parent"), PropertyLabelType.Social);
-            Add(36, "Child", ML.GetText("INF_Child", "Child"), PropertyLabelType.Social);
-            Add(34, "Brother", ML.GetText("INF_Brother", "Brother"), PropertyLabelType.Social);
-            Add(35, "Sister", ML.GetText("INF_Sister", "Sister"), PropertyLabelType.Social);
-            Add(37, "Friend", ML.GetText("INF_Friend", "Friend"), PropertyLabelType.Social);
-            Add(38, "Spouse", ML.GetText("INF_Spouse", "Spouse"), PropertyLabelType.Social);
-            Add(39, "Partner", ML.GetText("INF_Partner", "Partner"), PropertyLabelType.Social);
-            Add(40, "Assistant", ML.GetText("INF_Assistant", "Assistant"), PropertyLabelType.Social);
-            Add(41, "Manager", ML.GetText("INF_Manager", "Manager"), PropertyLabelType.Social);
+            Add(31, "Mother", ML.GetText("INF_Mother", "Mother"), PropertyLabelType.RelatedName);
+            Add(32, "Father", ML.GetText("INF_Father", "Father"), PropertyLabelType.RelatedName);
+            Add(33, "Parent", ML.GetText("INF_Parent", "Parent"), PropertyLabelType.RelatedName);
+            Add(36, "Child", ML.GetText("INF_Child", "Child"), PropertyLabelType.RelatedName);
+            Add(34, "Brother", ML.GetText("INF_Brother", "Brother"), PropertyLabelType.RelatedName);
+            Add(35, "Sister", ML.GetText("INF_Sister", "Sister"), PropertyLabelType.RelatedName);
+            Add(37, "Friend", ML.GetText("INF_Friend", "Friend"), PropertyLabelType.RelatedName);
+            Add(38, "Spouse", ML.GetText("INF_Spouse", "Spouse"), PropertyLabelType.RelatedName);
+            Add(39, "Partner", ML.GetText("INF_Partner", "Partner"), PropertyLabelType.RelatedName);
+            Add(40, "Assistant", ML.GetText("INF_Assistant", "Assistant"), PropertyLabelType.RelatedName);
+            Add(41, "Manager", ML.GetText("INF_Manager", "Manager"), PropertyLabelType.RelatedName);
             #endregion
             #region Social
             Add(26, "sinaweibo", ML.GetText("INF_SinaWeibo", "Sina Weibo"), PropertyLabelType.Social);

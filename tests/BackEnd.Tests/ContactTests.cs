@@ -28,6 +28,8 @@ namespace BackEnd.Tests
 			Assert.Equal (new[] { "Alice Archer", "Bob Baker" }, manager.Groups.Find ("friends").Members.Select (member => member.FullName));
 			Assert.Same (alice, manager.Contacts.FindByNumber ("555-123-4567"));
 			Assert.Equal (File.ReadAllBytes (Account.DataFile ("files/contacts/alice.png")), alice.PictureData);
+			alice.PhoneNumbers.Add (2, "555-0199");
+			Assert.Equal (DataItemState.Modified, alice.ItemState);
 
 			Assert.True (manager.Accounts.Load (null, null).Wait ());
 			Assert.Equal (AccountKind.Local, Assert.Single (manager.Accounts).Kind);
@@ -43,11 +45,25 @@ namespace BackEnd.Tests
 			Assert.Equal (3, labels.Find ("MOBILE", PropertyLabelType.Phone, PropertyLabelKind.System).Id);
 			Assert.Equal ("Mobile", labels.Find ("3", PropertyLabelType.Phone).LabelName);
 			Assert.Null (labels.Find (3, PropertyLabelType.All));
+			Assert.Equal ("Mother", labels.Find ("31", PropertyLabelType.RelatedName).LabelName);
 			Assert.Null (labels.CheckAdd ("42"));
 			IContactPropertyLabel gym = labels.CheckAdd ("Gym");
 			Assert.Equal (PropertyLabelKind.User, gym.Kind);
 			Assert.Same (gym, labels.CheckAdd (new ContactRecord.NormalPropertyRecord { label = "GYM" }, PropertyLabelType.Email));
 			Assert.Same (gym, labels.Find ("gym", PropertyLabelType.Url));
+		}
+
+		[Fact]
+		public void ANewGroupTakesAnIdThatNoGroupHas ()
+		{
+			var manager = new ContactManager (Account.Offline ());
+			var family = new ContactGroup (manager, new GroupRecord { Id = 2, name = "Family" });
+			manager.Groups.ListAdd (family);
+
+			IContactGroup work = manager.Groups.Add ("Work");
+
+			Assert.NotEqual (2, work.Id);
+			Assert.Same (family, manager.Groups.Find (2));
 		}
 
 		[Fact]
