@@ -9,7 +9,7 @@ namespace ZALRELIN.Device.iCloudService
     {
         CalendarManager owner;
         CalendarReminderList reminders;
-        CalendarAtteneesList attendees;
+        CalendarAttendeeList attendees;
 
         /// <summary>
         /// New events get a random id; events built from a record keep the record's id instead.
@@ -18,14 +18,14 @@ namespace ZALRELIN.Device.iCloudService
         {
             this.owner = owner;
             reminders = new CalendarReminderList();
-            attendees = new CalendarAtteneesList();
+            attendees = new CalendarAttendeeList();
             this.Record.Id = new Random(System.Guid.NewGuid().GetHashCode()).Next();
         }
         public CalendarEvent(CalendarManager owner,BaseCalendarEventRecord record):base(record)
         {
             this.owner = owner;
             reminders = new CalendarReminderList();
-            attendees = new CalendarAtteneesList();
+            attendees = new CalendarAttendeeList();
         }
 
         public string Guid
@@ -288,7 +288,7 @@ namespace ZALRELIN.Device.iCloudService
         }
     }
 
-    class CalendarAtteneesList : DataItemList<CalendarAttendeeItem, ICalendarAttendeeItem>, ICalendarAttendeeList
+    class CalendarAttendeeList : DataItemList<CalendarAttendeeItem, ICalendarAttendeeItem>, ICalendarAttendeeList
     {
         public ICalendarAttendeeItem Add(string name, string email)
         {

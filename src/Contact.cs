@@ -701,31 +701,31 @@ namespace ZALRELIN.Device.iCloudService
                 {
                     try
                     {
-                    	PropertyLabelId ls = PropertyLabelId.OTHER;
+                    	PropertyLabelId labelId = PropertyLabelId.OTHER;
                         if (!string.IsNullOrEmpty(service))
                         {
-                            ls = IMServiceMapping.GetLabelType(service);
+                            labelId = IMServiceMapping.GetLabelType(service);
                         }
                         else if(!string.IsNullOrEmpty(label))
                         {
-                        	ls = IMServiceMapping.GetLabelId(label);
-                            if(ls!=PropertyLabelId.UNKNOWN)
-                        		ServiceProvider = IMServiceMapping.GetIMService(ls);
+                        	labelId = IMServiceMapping.GetLabelId(label);
+                            if(labelId!=PropertyLabelId.UNKNOWN)
+                        		ServiceProvider = IMServiceMapping.GetIMService(labelId);
                         }
                         else
                         {
-                        	ls = IMServiceMapping.GetLabelId(type);
+                        	labelId = IMServiceMapping.GetLabelId(type);
                         }
                         
                         // A recognised label is stored as its numeric id, for example WORK becomes
                         // its int value as a string. An unrecognised custom label is kept as text
                         // and is also copied into ServiceProvider.
-                        if (ls != PropertyLabelId.UNKNOWN && ls != PropertyLabelId.OTHER)
+                        if (labelId != PropertyLabelId.UNKNOWN && labelId != PropertyLabelId.OTHER)
                         {
-                            this.Name = ((int)ls).ToString();
+                            this.Name = ((int)labelId).ToString();
                         }
                         else if (string.IsNullOrEmpty(label))
-                            this.Name = ((int)ls).ToString();
+                            this.Name = ((int)labelId).ToString();
                         else
                         {
                             this.Name = label;

@@ -23,7 +23,7 @@ namespace ZALRELIN.Device.iCloudService
         /// The UUID is not set by either constructor and stays null until the UUID property is
         /// assigned.
         /// </summary>
-        string uuuid;
+        string uuid;
         #endregion Instance Variables 
 
 		#region Constructors (2) 
@@ -129,8 +129,8 @@ namespace ZALRELIN.Device.iCloudService
         /// <value>The UUID.</value>
         public string UUID
         {
-            get { return uuuid; }
-            set { uuuid = value; }
+            get { return uuid; }
+            set { uuid = value; }
         }
 
         #endregion Properties 

@@ -132,9 +132,9 @@ namespace ZALRELIN.Device.iCloudService
         {
             // Adds without checking for duplicates. Callers that must not create a second entry
             // should use Find first, as CheckAdd does.
-            ContactPropertyLabel iccpl = new ContactPropertyLabel(id, labelName, dispName, labelType, kind);
-            base.Add(iccpl);
-            return iccpl;
+            ContactPropertyLabel label = new ContactPropertyLabel(id, labelName, dispName, labelType, kind);
+            base.Add(label);
+            return label;
         }
 
 		#endregion Constructors 
@@ -178,12 +178,12 @@ namespace ZALRELIN.Device.iCloudService
         /// <returns></returns>
         public IContactPropertyLabel Find(string name, PropertyLabelType type, PropertyLabelKind kind)
         {
-            foreach (IContactPropertyLabel iccpl in this)
+            foreach (IContactPropertyLabel label in this)
             {
                 // Type and kind are tested as bit masks, so passing All or a combined mask matches
                 // any overlapping entry. The name comparison ignores case. The first match in list
                 // order wins.
-                if ((iccpl.LabelType & type) != 0 && (iccpl.Kind & kind) != 0 && string.Compare(name, iccpl.LabelName, true) == 0) return iccpl;
+                if ((label.LabelType & type) != 0 && (label.Kind & kind) != 0 && string.Compare(name, label.LabelName, true) == 0) return label;
             }
             return null;
         }
@@ -254,11 +254,11 @@ namespace ZALRELIN.Device.iCloudService
         /// <returns></returns>
         public IContactPropertyLabel Find(int id, PropertyLabelType type)
         {
-            foreach (IContactPropertyLabel iccpl in this)
+            foreach (IContactPropertyLabel label in this)
             {
                 // Equality rather than a mask is used here. Passing All or a combined mask finds
                 // nothing unless an entry was stored with exactly that value.
-                if (iccpl.Id == id && iccpl.LabelType == type) return iccpl;
+                if (label.Id == id && label.LabelType == type) return label;
             }
             return null;
         }
@@ -286,11 +286,11 @@ namespace ZALRELIN.Device.iCloudService
         /// <returns></returns>
         public string GetLabelName(int id, PropertyLabelType type)
         {
-            foreach (IContactPropertyLabel iccpl in this)
+            foreach (IContactPropertyLabel label in this)
             {
                 // Returns the localized display name, not the stable label name. An empty string
                 // means no entry has that id for exactly that type.
-                if (iccpl.Id == id && iccpl.LabelType == type) return iccpl.Name;
+                if (label.Id == id && label.LabelType == type) return label.Name;
             }
             return string.Empty;
         }
@@ -303,11 +303,11 @@ namespace ZALRELIN.Device.iCloudService
         public IContactPropertyLabel[] GetLabels(PropertyLabelType type)
         {
             List<IContactPropertyLabel> list = new List<IContactPropertyLabel>();
-            foreach (IContactPropertyLabel iccpl in this)
+            foreach (IContactPropertyLabel label in this)
             {
                 // A mask test, so All returns every label, including user labels that were stored
                 // as All.
-                if ((iccpl.LabelType & type) != 0) list.Add(iccpl);
+                if ((label.LabelType & type) != 0) list.Add(label);
             }
             return list.ToArray();
         }
