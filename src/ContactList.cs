@@ -11,7 +11,6 @@ namespace ZALRELIN.Device.iCloudService
         private iCloudServiceDevice device;
 
         internal SyncState syncState = SyncState.NotSynchronized;
-        static int rainid;
         /// <summary>
         /// Contacts share the manager's load, so loading this list reloads groups too.
         /// </summary>
@@ -133,8 +132,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             Contact entity = new Contact(this.owner);
             // Ids are random, not sequential, and nothing checks them against existing contacts.
-            rainid = new Random(Guid.NewGuid().GetHashCode()).Next();
-            entity.Id = rainid;
+            entity.Id = new Random(Guid.NewGuid().GetHashCode()).Next();
             Add(entity);
             return entity;
         }

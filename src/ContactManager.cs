@@ -130,7 +130,7 @@ namespace ZALRELIN.Device.iCloudService
 
         public int SyncVersion
         {
-            get { return ((DataItemListInternal) this.contacts).SyncVersion; }
+            get { return this.contacts.SyncVersion; }
         }
 
         public MobileSyncSupports SyncSupports

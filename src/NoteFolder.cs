@@ -52,7 +52,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             get
             {
-                return (INoteItemList)this.items;
+                return this.items;
             }
         }
 

@@ -114,7 +114,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             this.owner = owner;
             this.photos = new PhotoList(this);
-            ((DataItemListInternal)this.photos).ItemChanged += new DataItemChangeEventHandler(photos_ItemChanged);
+            this.photos.ItemChanged += new DataItemChangeEventHandler(photos_ItemChanged);
 
             this.Record = new IOSPhotoFolderRecord(id, uid, title, category, AlbumType.Normal);
         }
@@ -124,7 +124,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             this.owner = owner;
             this.photos = new PhotoList(this);
-            ((DataItemListInternal)this.photos).ItemChanged += new DataItemChangeEventHandler(photos_ItemChanged);
+            this.photos.ItemChanged += new DataItemChangeEventHandler(photos_ItemChanged);
         }
 
         void photos_ItemChanged(object sender, DataItemChangeEventArgs e)
@@ -714,7 +714,6 @@ namespace ZALRELIN.Device.iCloudService
             get
             {
                 string path;
-                IOSPhotoRecord currentPhotoInfo = this.Record;
                 string adjustmentPath = this.AdjustmentPath;
                 if (!string.IsNullOrEmpty(adjustmentPath))
                 {
@@ -722,7 +721,7 @@ namespace ZALRELIN.Device.iCloudService
                 }
                 else
                 {
-                    path = currentPhotoInfo.path;
+                    path = this.Record.path;
                 }
                 return path;
             }
@@ -907,7 +906,7 @@ namespace ZALRELIN.Device.iCloudService
             }
         }
 
-        // mediase category
+        // media category
         public MediaCategoryType Category
         {
             get
@@ -1015,8 +1014,7 @@ namespace ZALRELIN.Device.iCloudService
             get
             {
                 // Each state flag test needs all bits of that flag present in Record.state.
-                return ((this.Record.state & IOSPhotoStates.HEIC) == IOSPhotoStates.HEIC)
-                    ? true : false;
+                return (this.Record.state & IOSPhotoStates.HEIC) == IOSPhotoStates.HEIC;
             }
         }
 
@@ -1024,8 +1022,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             get
             {
-                return ((this.Record.state & IOSPhotoStates.RAW) == IOSPhotoStates.RAW)
-                    ? true : false;
+                return (this.Record.state & IOSPhotoStates.RAW) == IOSPhotoStates.RAW;
             }
         }
 
@@ -1033,8 +1030,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             get
             {
-                return (Record.state & IOSPhotoStates.LIVE_PHOTO) == IOSPhotoStates.LIVE_PHOTO
-                    ? true : false;
+                return (Record.state & IOSPhotoStates.LIVE_PHOTO) == IOSPhotoStates.LIVE_PHOTO;
             }
         }
 
@@ -1042,8 +1038,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             get
             {
-                return (Record.state & IOSPhotoStates.FAVORITED) == IOSPhotoStates.FAVORITED
-                    ? true : false;
+                return (Record.state & IOSPhotoStates.FAVORITED) == IOSPhotoStates.FAVORITED;
             }
         }
 
@@ -1051,8 +1046,7 @@ namespace ZALRELIN.Device.iCloudService
         {
             get
             {
-                return (Record.state & IOSPhotoStates.ADJUSTMENT) == IOSPhotoStates.ADJUSTMENT
-                    ? true : false;
+                return (Record.state & IOSPhotoStates.ADJUSTMENT) == IOSPhotoStates.ADJUSTMENT;
             }
         }
 

@@ -22,7 +22,7 @@ namespace ZALRELIN.Device
 				return iCloudCon.ValidateVerificationCode (code, userState);
 			// A connection without iCloud support gets a DummyAsyncTask carrying false and an
 			// error message instead of null, so callers handle one return type.
-			return new DummyAsyncTask (false, "This connection does not support the current method.", (SyncCompletedHandler) null, userState);
+			return new DummyAsyncTask (false, "This connection does not support the current method.", null, userState);
 		}
 
 		public static IAsyncTask SendVerificationCodeBySms (this IDeviceConnection connection, object userState)
@@ -30,7 +30,7 @@ namespace ZALRELIN.Device
 			var iCloudCon = connection as IiCloudConnection;
 			if (iCloudCon != null)
 				return iCloudCon.SendVerificationCodeBySms (userState);
-			return new DummyAsyncTask (false, "This connection does not support the current method.", (SyncCompletedHandler) null, userState);
+			return new DummyAsyncTask (false, "This connection does not support the current method.", null, userState);
 		}
 
 		public static IAsyncTask ResendVerificationCode (this IDeviceConnection connection, object userState)
@@ -38,7 +38,7 @@ namespace ZALRELIN.Device
 			var iCloudCon = connection as IiCloudConnection;
 			if (iCloudCon != null)
 				return iCloudCon.ResendVerificationCode (userState);
-			return new DummyAsyncTask (false, "This connection does not support the current method.", (SyncCompletedHandler) null, userState);
+			return new DummyAsyncTask (false, "This connection does not support the current method.", null, userState);
 		}
 
 		public static string AccountName (this IMobileDevice device)
